@@ -688,7 +688,7 @@ public class gameMain : MonoBehaviour
 		    GameMainStep = (int)(GMAIN_STEP.GMAIN_PLAY);
 			break;
 		case (int)(GMAIN_STEP.GMAIN_PLAY):	// プレイ中
-				res = Bomber.GameJob();
+				res = (ushort)Bomber.GameJob();
 				// GameJob returns 0 while play continues. Any other value ends the round.
 				if( 0 == res ){
 					break; //抜ける
