@@ -737,8 +737,12 @@ public class StageSelect : MonoBehaviour{
 			}
 			break;
 		case 2:	// セレクト
-			// Values of 5 and above leave for the title scene instead of returning.
-			select_stage = 2;
+			// 0 keeps waiting; 1 to 4 are the stage pictures, and 5, the back button, leaves for
+			// the title scene instead of returning.
+			select_stage = TouchFunc.CheckTouch( StageSelectTouchData.StageSelectBtnRect );
+			if( 0 == select_stage ){
+				break;
+			}
 			// ステージセレクト画面
 			system.FadeOUT(0);
 			GameSound.FadeOutStart();
