@@ -257,11 +257,13 @@ public class GalleryMain : MonoBehaviour {
 				DispGallerySc.DeleteMiniGallery();
 				DispGallerySc.DispGalleryMini();
 				DispGallerySc.DeleteClrMessage();
-				// Both choices go back through FADEIN. This deletes the fade and restarts BGM 3
-				// before selection resumes.
+				// Both choices start a new fade-in and go back through FADEIN. This deletes the
+				// fade and restarts BGM 3 before selection resumes.
+				system.FadeIN(0);
 				GalleryMainStep = (int)GALLMAIN_STEP.GALLMAIN_FADEIN;
 			}else if(outdata == 2){// キャンセル
 				DispGallerySc.DeleteClrMessage();
+				system.FadeIN(0);
 				GalleryMainStep = (int)GALLMAIN_STEP.GALLMAIN_FADEIN;
 			}
 			break;
