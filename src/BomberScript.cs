@@ -713,13 +713,13 @@ public class Bomber : MonoBehaviour
                 {
                     //最初から
                     case 1:
-                        DispMainSc.GoTitleObj.GetComponent<Renderer>().material.color = new Color(0.5f, 0.5f, 0.5f, 1.0f); //タップしたのでわかるように色を変える
+                        DispMainSc.ContinueObj.GetComponent<Renderer>().material.color = new Color(0.5f, 0.5f, 0.5f, 1.0f); //タップしたのでわかるように色を変える
                         system.FadeOUT(0);
                         usGameOverStep = 100;
                         break;
                     //ContinueGame
                     case 2:
-                        DispMainSc.ContinueObj.GetComponent<Renderer>().material.color = new Color(0.5f, 0.5f, 0.5f, 1.0f); //タップしたのでわかるように色を変える
+                        DispMainSc.GoTitleObj.GetComponent<Renderer>().material.color = new Color(0.5f, 0.5f, 0.5f, 1.0f); //タップしたのでわかるように色を変える
                         system.FadeOUT(0);
                         usGameOverStep = 200;
                         break;
