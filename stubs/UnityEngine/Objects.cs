@@ -40,7 +40,7 @@ namespace UnityEngine
 			{
 				var (obj, time) = later[i];
 				later[i] = (obj, time - Time.deltaTime);
-				if( time - Time.deltaTime <= 0 )
+				if( later[i].time <= 0 )
 				{
 					later.RemoveAt(i);
 					Destroy(obj);
@@ -108,7 +108,7 @@ namespace UnityEngine
 			clone.components.Clear();
 			foreach( Component c in components )
 			{
-				Component copy = c.Copy();
+				Component copy = (Component)c.Copy();
 				copy.gameObject = clone;
 				clone.components.Add(copy);
 			}
@@ -125,11 +125,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject;
-
-		internal new virtual Component Copy()
-		{
-			return (Component)MemberwiseClone();
-		}
 	}
 
 	public class Behaviour : Component
@@ -150,7 +145,7 @@ namespace UnityEngine
 	{
 		public Material material = new Material();
 
-		internal override Component Copy()
+		internal override Object Copy()
 		{
 			Renderer copy = (Renderer)base.Copy();
 			copy.material = (Material)material.Copy();
