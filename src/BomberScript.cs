@@ -212,8 +212,11 @@ public class Bomber : MonoBehaviour
                 }
                 break;
             case BJOB_STEP.BJOB_MISS: //踏んだ場合
-                if (GameMissJob() == 1)
+                iRet = GameMissJob();
+                if (iRet == 1)
                     usJobStep = (ushort)BJOB_STEP.BJOB_PLAY;
+                else if (iRet == 2) //リザルトへ
+                    usJobStep = (ushort)BJOB_STEP.BJOB_RESULT;
                 break;
             case BJOB_STEP.BJOB_GAMEOVER: //ゲームオーバー時
                 iRet = GameOverJob();
@@ -274,11 +277,11 @@ public class Bomber : MonoBehaviour
         int num;
         // range is the number of cells still free in the pool; each pick removes one, so no cell
         // can get two bombs.
-        float range = iGyo * iRetsu;
+        int range = iGyo * iRetsu;
         for (i = 0; i < cnt; i++)
         {
-            // Random.Range with float arguments can return the upper bound itself; the cast to int
-            // turns the draw into a pool position.
+            // Random.Range with int arguments never returns the upper bound, so the draw is always
+            // one of the range free pool positions.
             num = (int)(UnityEngine.Random.Range(0, range)); //num個目の箇所にボンバーを設置
 
             bBomberData[(int)(usDataCalc[num] / iRetsu), (int)(usDataCalc[num] % iRetsu)] = 255; //ボンバー設置箇所を記録
@@ -647,10 +650,15 @@ public class Bomber : MonoBehaviour
                 break;
             case 10:
                 // The cell of the bomb that was hit becomes flagged, so it counts toward the clear
-                // check and cannot be stepped on again.
+                // check and cannot be stepped on again; if that completes the board, the round is
+                // cleared.
                 bOpenData[iLastGyo, iLastRetsu] = 1;
                 DispMainSc.BlockChange(iLastGyo, iLastRetsu, 1); //変更
-                OpenBlockCheck();
+                if (OpenBlockCheck() == 1)
+                {
+                    StageClearJob(0); //ステージクリア時の初期化
+                    return 2; //次リザルト画面
+                }
                 return 1;
         }
         return 0;
@@ -717,7 +725,7 @@ public class Bomber : MonoBehaviour
                         system.FadeOUT(0);
                         usGameOverStep = 100;
                         break;
-                    //ContinueGame
+                    //タイトルへ
                     case 2:
                         DispMainSc.GoTitleObj.GetComponent<Renderer>().material.color = new Color(0.5f, 0.5f, 0.5f, 1.0f); //タップしたのでわかるように色を変える
                         system.FadeOUT(0);

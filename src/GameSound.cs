@@ -171,10 +171,7 @@ static	public float	fTimer;
 		fVolume = 1.0f;
 		iFadeInFlag = 0;
 	}
-	else
-	{
-		NowBgmPrefab.GetComponent<AudioSource>().volume = fVolume;
-	}
+	NowBgmPrefab.GetComponent<AudioSource>().volume = fVolume;
 	}
 	////////////////////////////////////////////////////////
 	//フェードアウト中のジョブ

@@ -87,10 +87,10 @@ namespace UnityEngine
 	{
 		static readonly System.Random random = new();
 
-		// As in the engine, both ends can be returned.
-		public static float Range(float min, float max)
+		// As in the engine, the upper end is never returned.
+		public static int Range(int min, int max)
 		{
-			return min + (max - min) * random.Next(0, (1 << 24) + 1) / (1 << 24);
+			return random.Next(min, max);
 		}
 	}
 }
