@@ -174,7 +174,7 @@ public class Bomber : MonoBehaviour
                 // 1, sub stage 3 gives 8.
                 DispMainSc.DispBG((ushort)(usStageNo * 5 + usSubStageNo)); //特に背景やボタンを
                 DispMainSc.DispLife(usLife); //いのち表示
-                GameSound.PlayBGM(0); //BGMを再生
+                GameSound.PlayBGM((int)GameBGM_CODE.BGM_MAIN); //BGMを再生
                 usJobStep = (ushort)BJOB_STEP.BJOB_FADEIN;
                 break;
             case BJOB_STEP.BJOB_FADEIN: //フェードイン(背景のジョブ)
@@ -189,7 +189,7 @@ public class Bomber : MonoBehaviour
                 iRet = GamePlay();
                 if (iRet == 1) //爆弾を踏んだ
                 {
-                    GameSound.PlaySE(3, 3); //こわれる音
+                    GameSound.PlaySE((int)GameSE_CODE.SE_BOMBER, 3); //こわれる音
                     // A bomb hit always costs one life; with usLife starting at 2 the second hit
                     // leads to game over.
                     usLife--; //ライフ減
@@ -365,7 +365,7 @@ public class Bomber : MonoBehaviour
                 // are.
                 if (bOpenData[iGyo, iRetsu] == 255)
                 {
-                    GameSound.PlaySE(1, 1); //カチャン設置音鳴らす
+                    GameSound.PlaySE((int)GameSE_CODE.SE_LEFT_OPEN, 1); //カチャン設置音鳴らす
                     bOpenData[iGyo, iRetsu] = 0;
                     DispMainSc.BlockChange(iGyo, iRetsu, 0); //変更
 
@@ -407,7 +407,7 @@ public class Bomber : MonoBehaviour
                 // opened cells do nothing.
                 if (bOpenData[iGyo, iRetsu] == 255) //まだ何も置かれていなければ
                 {
-                    GameSound.PlaySE(2, 1); //爆弾に印つけられる音鳴らす
+                    GameSound.PlaySE((int)GameSE_CODE.SE_RIGHT_OPEN, 1); //爆弾に印つけられる音鳴らす
                     bOpenData[iGyo, iRetsu] = 1;
                     DispMainSc.BlockChange(iGyo, iRetsu, 1);//変更
                     if (OpenBlockCheck() == 1)
@@ -418,7 +418,7 @@ public class Bomber : MonoBehaviour
                 }
                 else if (bOpenData[iGyo, iRetsu] == 1) //爆弾に印の場合
                 {
-                    GameSound.PlaySE(2, 1); //爆弾に印つけられる音鳴らす
+                    GameSound.PlaySE((int)GameSE_CODE.SE_RIGHT_OPEN, 1); //爆弾に印つけられる音鳴らす
                     bOpenData[iGyo, iRetsu] = 255;
                     DispMainSc.BlockChange(iGyo, iRetsu, 2);//変更
                     // Called only to refresh the remaining-flag display; removing a flag can never
@@ -639,7 +639,7 @@ public class Bomber : MonoBehaviour
         switch (usMissStep)
         {
             case 0://音を鳴らす
-                GameSound.PlaySE(3, 3); //こわれる音
+                GameSound.PlaySE((int)GameSE_CODE.SE_BOMBER, 3); //こわれる音
                 fWaitTime = 0;
                 usMissStep++;
                 break;
@@ -679,7 +679,7 @@ public class Bomber : MonoBehaviour
         {
             case 0: //音を鳴らす
                 GameSound.StopBGM();
-                GameSound.PlaySE(3, 3); //こわれる音
+                GameSound.PlaySE((int)GameSE_CODE.SE_BOMBER, 3); //こわれる音
                 fWaitTime = 0;
                 usGameOverStep++;
                 break;
@@ -689,7 +689,7 @@ public class Bomber : MonoBehaviour
                     usGameOverStep = 10;
                 break;
             case 10:
-                GameSound.PlaySE(5, 5); //GameOverの音を鳴らす
+                GameSound.PlaySE((int)GameSE_CODE.SE_GAMEOVER, 5); //GameOverの音を鳴らす
                 DispMainSc.DispGameOver();
                 fWaitTime = 0;
                 usGameOverStep++;
@@ -764,7 +764,7 @@ public class Bomber : MonoBehaviour
             usStageClearStep = 0;
             fWaitTime = 0; //時間で分岐する場合のタイマー
             GameSound.StopBGM(); //今のBGMを止める
-            GameSound.PlaySE(4, 5); //リザルトの音を鳴らす
+            GameSound.PlaySE((int)GameSE_CODE.SE_CLEAR, 5); //リザルトの音を鳴らす
             return 0;
         }
 

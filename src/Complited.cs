@@ -731,7 +731,7 @@ public class StageSelect : MonoBehaviour{
 			break;
 		case 1:
             if (system.FadeIN(1) != 0){
-					GameSound.PlayBGM( 2 );
+					GameSound.PlayBGM( (int)GameBGM_CODE.BGM_STAGE_SEL );
 					system.DeleteFadeInOut();
 					step ++;
 			}

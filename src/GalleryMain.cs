@@ -82,7 +82,7 @@ public class GalleryMain : MonoBehaviour {
 		case GALLMAIN_STEP.GALLMAIN_FADEIN:
 			if(system.FadeIN(1) != 0){
 				system.DeleteFadeInOut();
-				GameSound.PlayBGM(3);
+				GameSound.PlayBGM((int)GameBGM_CODE.BGM_GALLERY);
 				GalleryMainStep = (int)GALLMAIN_STEP.GALLMAIN_SELECT;
 			}
 			break;
@@ -95,7 +95,7 @@ public class GalleryMain : MonoBehaviour {
 			// A tap on the title, which is the data-clear spot, stays silent and leaves its count
 			// running.
 			if(outdata != 0 && outdata != 22){// Click音
-				GameSound.PlaySE(0,1);
+				GameSound.PlaySE((int)GameSE_CODE.SE_SELECT,1);
 				GameSound.FadeOutStart();
 				iClrClickCnt = 0;
 			}
@@ -156,7 +156,7 @@ public class GalleryMain : MonoBehaviour {
 				// Once the count reaches 10, every further tap on this spot unlocks and redraws
 				// again, because the count is not reset.
 				if(iKaihoClickCnt >= 10){
-					GameSound.PlaySE(7,1);
+					GameSound.PlaySE((int)GameSE_CODE.SE_DATA_KAIHO,1);
 					// A value of 4 is the highest column index, so every picture's unlock test
 					// passes.
 					backup.iStage1 = backup.iStage2 = backup.iStage3 = backup.iStage4 = 4;
@@ -205,7 +205,7 @@ public class GalleryMain : MonoBehaviour {
 			break;
 		case	GALLMAIN_STEP.GALLMAIN_SUB_SELECT:// サブ選択
 			if( TouchFunc.CheckTouchCondition("Fire1") == 2 ){
-				GameSound.PlaySE(0,1);
+				GameSound.PlaySE((int)GameSE_CODE.SE_SELECT,1);
 				system.FadeOUT(0);
 				GalleryMainStep = (int)GALLMAIN_STEP.GALLMAIN_SUB_SELECT_END;
 			}else if(SelectNum % 5 == 4){
@@ -236,7 +236,7 @@ public class GalleryMain : MonoBehaviour {
 			// フェードイン終了待ち
 			if(system.FadeIN(1) != 0){
 				system.DeleteFadeInOut();
-				GameSound.PlayBGM(3);
+				GameSound.PlayBGM((int)GameBGM_CODE.BGM_GALLERY);
 				GalleryMainStep = (int)GALLMAIN_STEP.GALLMAIN_SELECT;
 			}
 			break;
@@ -251,14 +251,14 @@ public class GalleryMain : MonoBehaviour {
 			outdata = TouchFunc.CheckTouch(GalleryTouchData.ClrBtnRect);
 			// These values line up with ClrBtnRect index plus one: 1 is はい and 2 is いいえ.
 			if(outdata == 1){// 確認
-				GameSound.PlaySE(6,1);
+				GameSound.PlaySE((int)GameSE_CODE.SE_DATACLR,1);
 				backup.iStage1 =backup.iStage2 =backup.iStage3 =backup.iStage4 = 0;
 				backup.GameDataSave();
 				DispGallerySc.DeleteMiniGallery();
 				DispGallerySc.DispGalleryMini();
 				DispGallerySc.DeleteClrMessage();
 				// Both choices start a new fade-in and go back through FADEIN. This deletes the
-				// fade and restarts BGM 3 before selection resumes.
+				// fade and restarts BGM_GALLERY before selection resumes.
 				system.FadeIN(0);
 				GalleryMainStep = (int)GALLMAIN_STEP.GALLMAIN_FADEIN;
 			}else if(outdata == 2){// キャンセル
