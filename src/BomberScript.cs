@@ -95,7 +95,7 @@ public class Bomber : MonoBehaviour
         usStageNo = stage;
         usSubStageNo = 0;
 
-        usJobStep = 0;
+        usJobStep = (ushort)BJOB_STEP.BJOB_INIT;
     }
 
     //ゲームの度に初期化
@@ -813,7 +813,7 @@ public class Bomber : MonoBehaviour
                 }
                 break;
             case 10: //画像表示
-                DispMainSc.DispComment(27);//ColorizeSoundを表示
+                DispMainSc.DispStageClear();//ColorizeSoundを表示
                 fWaitTime = 0; //時間で分岐する場合のタイマー
                 usStageClearStep++;
                 break;

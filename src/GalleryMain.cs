@@ -53,7 +53,7 @@ public class GalleryMain : MonoBehaviour {
 	//------------------------------------------------------------
 	// Use this for initialization
 	public virtual void Start () {
-		GalleryMainStep = 0;
+		GalleryMainStep = (int)GALLMAIN_STEP.GALLMAIN_AWAKE;
 		ClickCnt = 0;
 		iClrClickCnt = 0;
 		iKaihoClickCnt = 0;

@@ -45,7 +45,7 @@ public	string	fps_info = "";
 		
 		// The frame rate is capped at 60, which the 60-based fade steps assume.
 		Application.targetFrameRate = 60;
-		GameStep = 0;
+		GameStep = (int)STEP.MAIN_INIT;
 		Screen.SetResolution(960,640,false);
 		
 		w = Screen.width;
