@@ -270,7 +270,7 @@ public class Bomber : MonoBehaviour
             // Fills the pool with every cell index and clears the board, e.g. on a 12 x 20 grid
             // index 45 is row 2, column 5.
             usDataCalc[i] = (ushort)i;
-            bBomberData[(int)(i / iRetsu), (int)(i % iRetsu)] = 0;
+            bBomberData[i / iRetsu, i % iRetsu] = 0;
         }
 
         //爆弾配置箇所決定
@@ -282,9 +282,9 @@ public class Bomber : MonoBehaviour
         {
             // Random.Range with int arguments never returns the upper bound, so the draw is always
             // one of the range free pool positions.
-            num = (int)(UnityEngine.Random.Range(0, range)); //num個目の箇所にボンバーを設置
+            num = UnityEngine.Random.Range(0, range); //num個目の箇所にボンバーを設置
 
-            bBomberData[(int)(usDataCalc[num] / iRetsu), (int)(usDataCalc[num] % iRetsu)] = 255; //ボンバー設置箇所を記録
+            bBomberData[usDataCalc[num] / iRetsu, usDataCalc[num] % iRetsu] = 255; //ボンバー設置箇所を記録
 
             // Shifts the rest of the pool down by one to drop the chosen index, keeping the free
             // cells in the first range slots.

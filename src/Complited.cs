@@ -127,7 +127,7 @@ public  class DispMainSc : MonoBehaviour {
 		pos.x = 0f;
 		pos.y = 0f;
 		pos.z = 8.5f;
-		GrayObj = Instantiate ( GrayPrefab ) as GameObject;
+		GrayObj = Instantiate ( GrayPrefab );
 		CharCommon.SetTextuer( GrayObj, fGrayRect, fGrayRect );
 		CharCommon.SetPosition( GrayObj, pos, fGrayRect );
 
@@ -185,14 +185,14 @@ public  class DispMainSc : MonoBehaviour {
 		// Each digit object is created once and then only re-textured, so repeated calls do not
 		// leak objects until BGDelete clears them.
 		if( null == StageObj[0] ){
-			StageObj[0] = Instantiate ( Parts01Prefab ) as GameObject;
+			StageObj[0] = Instantiate ( Parts01Prefab );
 		}
 		CharCommon.SetTextuer( StageObj[0], mainsc_rect.Parts01Rect[ust+45], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( StageObj[0], pos, mainsc_rect.Parts01Rect[ust+45] );
 
 		pos.x += mainsc_rect.Parts01Rect[45][2];
 		if( null == StageObj[1] ){
-			StageObj[1] = Instantiate ( Parts01Prefab ) as GameObject;
+			StageObj[1] = Instantiate ( Parts01Prefab );
 		}
 		CharCommon.SetTextuer( StageObj[1], mainsc_rect.Parts01Rect[55], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( StageObj[1], pos, mainsc_rect.Parts01Rect[55] );
@@ -200,7 +200,7 @@ public  class DispMainSc : MonoBehaviour {
 		ust = (ushort)((st%5)+1);
 		pos.x += mainsc_rect.Parts01Rect[45][2];
 		if( null == StageObj[2] ){
-			StageObj[2] = Instantiate ( Parts01Prefab ) as GameObject;
+			StageObj[2] = Instantiate ( Parts01Prefab );
 		}
 		CharCommon.SetTextuer( StageObj[2], mainsc_rect.Parts01Rect[ust+45], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( StageObj[2], pos, mainsc_rect.Parts01Rect[ust+45] );
@@ -219,7 +219,7 @@ public  class DispMainSc : MonoBehaviour {
 		pos.z = 7.3f;
 
 		if( null == LifeObj ){
-			LifeObj = Instantiate ( Parts01Prefab ) as GameObject;
+			LifeObj = Instantiate ( Parts01Prefab );
 		}
 		// life selects the digit rect at 45+life, so it must stay within the digit range of the
 		// table.
@@ -245,7 +245,7 @@ public  class DispMainSc : MonoBehaviour {
 		// FlagCntObj.
 		for(i=0;i<2;i++){
 			if( null == FlagCntObj[i]){
-				FlagCntObj[i] = Instantiate ( Parts01Prefab ) as GameObject;
+				FlagCntObj[i] = Instantiate ( Parts01Prefab );
 			}
 		}
 
@@ -485,7 +485,7 @@ public  class DispMainSc : MonoBehaviour {
 		pos.y = y;
 		pos.z = 4.8f;
 
-		GameObject instance = Instantiate ( EffectPrefab) as GameObject;
+		GameObject instance = Instantiate ( EffectPrefab);
 		CharCommon.SetPosition( instance, pos, fBomberRect );
 		// The particle object removes itself after 5 seconds, and no reference to it is kept.
 		Destroy ( instance, 5.0f);		// パーティクルは消す
@@ -521,7 +521,7 @@ public  class DispMainSc : MonoBehaviour {
 	public static void DispCountEffect()
 	{
 		// Pos
-		GameObject instance = Instantiate ( CountEffectPrefab ) as GameObject;
+		GameObject instance = Instantiate ( CountEffectPrefab );
 		Destroy ( instance, 1.5f);		// パーティクルは消す
 		}
 }
@@ -655,7 +655,7 @@ public class gameMain : MonoBehaviour
 //引数：なし
 //戻り値：なし
 	public virtual void Update () {
-		ushort res;
+		int res;
 		int step;
 
 		fps_check.CheckFPS();
@@ -688,7 +688,7 @@ public class gameMain : MonoBehaviour
 		    GameMainStep = (int)(GMAIN_STEP.GMAIN_PLAY);
 			break;
 		case (int)(GMAIN_STEP.GMAIN_PLAY):	// プレイ中
-				res = (ushort)Bomber.GameJob();
+				res = Bomber.GameJob();
 				// GameJob returns 0 while play continues. Any other value ends the round.
 				if( 0 == res ){
 					break; //抜ける

@@ -25,7 +25,7 @@ static	public GameObject TitleBgObj;
 		posi.x = 0;
 		posi.y = 0;
 		posi.z = 10f;
-		TitleBgObj = GameObject.Instantiate(TitlePrefab) as GameObject;
+		TitleBgObj = GameObject.Instantiate(TitlePrefab);
 		CharCommon.SetTextuer( TitleBgObj,title_rect.TitleScRect[1], title_rect.TitleScRect[0]);
 		CharCommon.SetPosition( TitleBgObj, posi, title_rect.TitleScRect[1]);
 	}

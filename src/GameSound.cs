@@ -84,7 +84,7 @@ static	public float	fTimer;
 		{
 			return;
 		}
-		SeObj = GameObject.Instantiate(sSEPrefab[code] ) as GameObject;
+		SeObj = GameObject.Instantiate(sSEPrefab[code] );
 
 		// A delay of 0 becomes 2 seconds, so every effect object is destroyed at some point.
 		if( delTime == 0 )
@@ -109,7 +109,7 @@ static	public float	fTimer;
 			GameObject.Destroy( NowBgmPrefab );
 			NowBgmPrefab = null;
 		}
-		NowBgmPrefab = GameObject.Instantiate(sBGMPrefab[code] ) as GameObject;
+		NowBgmPrefab = GameObject.Instantiate(sBGMPrefab[code] );
 	}
 	////////////////////////////////////////////////////////
 	//BGMを停止する
@@ -223,7 +223,7 @@ static	public float	fTimer;
 			GameObject.Destroy( NowBgmPrefab );
 			NowBgmPrefab = null;
 		}
-		NowBgmPrefab = GameObject.Instantiate(sVOICErefab[code] ) as GameObject;
+		NowBgmPrefab = GameObject.Instantiate(sVOICErefab[code] );
 	}
 	////////////////////////////////////////////////////////
 	//Voiceを停止する

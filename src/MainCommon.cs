@@ -60,7 +60,7 @@ public	string	fps_info = "";
 		
 		// Long side over short side, times ten, truncated. For example, 960x640 gives 15
 		// (DeviceType 0) and 1024x768 gives 13 (DeviceType 2).
-		soeji = (float)h / (float)w;
+		soeji = (float)h / w;
 		soeji = soeji * 10;
 		iSoeji = (int)soeji;
 		// Only 13 and 15 are matched, and every other ratio becomes DeviceType 1.
@@ -292,7 +292,7 @@ static	public GameObject	MaskObj;
 //First,set FadeIn & FadeOut questionary
 		if( FadeInOutObj == null )
 		{
-			FadeInOutObj = GameObject.Instantiate(sFadePrefab) as GameObject;
+			FadeInOutObj = GameObject.Instantiate(sFadePrefab);
 //位置と大きさを外部（１）から指示されたScreen.Rect、左上（ゼロ）位置
 			posi.x = -140f; 
 			posi.y = -100f;
@@ -401,7 +401,7 @@ static	public GameObject	MaskObj;
 
 
 		// MaskObj holds only the most recent mask made here.
-		MaskObj = GameObject.Instantiate(sFadePrefab) as GameObject;
+		MaskObj = GameObject.Instantiate(sFadePrefab);
 
 //位置と大きさを外部（１）から指示されたScreen.Rect、左上（ゼロ）位置
 		posi.x = -140f; 
