@@ -755,8 +755,6 @@ public class Bomber : MonoBehaviour
     //=======StageClear関係の処理==========
     public static int StageClearJob(int init_flag)
     {
-        ushort wStep;
-
         // Called with 0 from GamePlay to reset the clear sequence; GameJob then calls it with 1 on
         // every frame.
         if (init_flag == 0)
@@ -768,9 +766,7 @@ public class Bomber : MonoBehaviour
             return 0;
         }
 
-        wStep = usStageClearStep;
-
-        switch (wStep)
+        switch (usStageClearStep)
         {
             case 0: //進行データ更新
                 fWaitTime += Time.deltaTime;

@@ -859,39 +859,23 @@ public class CharCommon : MonoBehaviour {
 		Vector2 g_len = RectCommon.GetCharSize(rectdata);
 
 		//X方向の大きさを戻す
-		float sxLSX = g_len.x;
-		Vector3 sxpos_size = obj.transform.localScale;
-		sxpos_size.x = sxLSX;
-		obj.transform.localScale = sxpos_size;
+		Vector3 scale = obj.transform.localScale;
+		scale.x = g_len.x;
 		//Y方向の大きさを戻す
-		float syLSY = g_len.y;
-		Vector3 sypos_size = obj.transform.localScale;
-		sypos_size.y = syLSY;
-		obj.transform.localScale = sypos_size;
+		scale.y = g_len.y;
 		//Z方向の大きさを固定
-		int lszLSZ = 1;
-		Vector3 szpos_size = obj.transform.localScale;
-		szpos_size.z = lszLSZ;
-		obj.transform.localScale = szpos_size;
+		scale.z = 1;
+		obj.transform.localScale = scale;
 
 		Vector2 g_pos;
 
 		// Position is cast to int here, so fractional x or y values in posi are truncated.
 		g_pos = GetLeftPosition((int)posi.x, (int)posi.y, g_len);
-		float pxPX = g_pos.x;
-		Vector3 pxpos_size = obj.transform.localPosition;
-		pxpos_size.x = pxPX;
-		obj.transform.localPosition = pxpos_size;
-
-		float pyPY = g_pos.y;
-		Vector3 pypos_size = obj.transform.localPosition;
-		pypos_size.y = pyPY;
-		obj.transform.localPosition = pypos_size;
-
-		float pzPZ = posi.z;
-		Vector3 pzpos_size = obj.transform.localPosition;
-		pzpos_size.z = pzPZ;
-		obj.transform.localPosition = pzpos_size;
+		Vector3 position = obj.transform.localPosition;
+		position.x = g_pos.x;
+		position.y = g_pos.y;
+		position.z = posi.z;
+		obj.transform.localPosition = position;
 	}
 
 	public static void SetPositionRate(GameObject obj, Vector3 posi, float [] rectdata, float xsize, float ysize){
@@ -903,38 +887,23 @@ public class CharCommon : MonoBehaviour {
 		g_len.y = g_len.y * ysize;
 
 		//X方向の大きさを戻す
-		float sxLSX = g_len.x;
-		Vector3 sxpos_size = obj.transform.localScale;
-		sxpos_size.x = sxLSX;
-		obj.transform.localScale = sxpos_size;
+		Vector3 scale = obj.transform.localScale;
+		scale.x = g_len.x;
 		//Y方向の大きさを戻す
-		float syLSY = g_len.y;
-		Vector3 sypos_size = obj.transform.localScale;
-		sypos_size.y = syLSY;
-		obj.transform.localScale = sypos_size;
+		scale.y = g_len.y;
 		//Z方向の大きさを固定
-		int lszLSZ = 1;
-		Vector3 szpos_size = obj.transform.localScale;
-		szpos_size.z = lszLSZ;
-		obj.transform.localScale = szpos_size;
+		scale.z = 1;
+		obj.transform.localScale = scale;
 
 
 		Vector2 g_pos;
 
 		g_pos = GetLeftPosition((int)posi.x, (int)posi.y, g_len);
-		float pxPX = g_pos.x;
-		Vector3 pxpos_size = obj.transform.localPosition;
-		pxpos_size.x = pxPX;
-		obj.transform.localPosition = pxpos_size;
-
-		float pyPY = g_pos.y;
-		Vector3 pypos_size = obj.transform.localPosition;
-		pypos_size.y = pyPY;
-		obj.transform.localPosition = pypos_size;
-		float pzPZ = posi.z;
-		Vector3 pzpos_size = obj.transform.localPosition;
-		pzpos_size.z = pzPZ;
-		obj.transform.localPosition = pzpos_size;
+		Vector3 position = obj.transform.localPosition;
+		position.x = g_pos.x;
+		position.y = g_pos.y;
+		position.z = posi.z;
+		obj.transform.localPosition = position;
 	}
 
 	public static Vector3 GetCharPosi(GameObject obj){
@@ -947,15 +916,10 @@ public class CharCommon : MonoBehaviour {
 		return(g_posi);
 	}
 	public static void SetSizeScaleRate( GameObject obj, float x, float y ){
-		float rxL = obj.transform.localScale.x *x;
-		Vector3 rxpos_size = obj.transform.localScale;
-		rxpos_size.x = rxL;
-		obj.transform.localScale = rxpos_size;
-
-		float ryL = obj.transform.localScale.y * y;
-		Vector3 rypos_size = obj.transform.localScale;
-		rypos_size.y = ryL;
-		obj.transform.localScale = rypos_size;
+		Vector3 scale = obj.transform.localScale;
+		scale.x = scale.x * x;
+		scale.y = scale.y * y;
+		obj.transform.localScale = scale;
 	}
 
 	//テクスチャの画像サイズ
@@ -973,28 +937,19 @@ public class CharCommon : MonoBehaviour {
 
 	//動かす
 	public static void MoveObj(GameObject obj, Vector3 posi){
-		float pxPX = posi.x;
-		Vector3 pxpos_size = obj.transform.localPosition;
-		pxpos_size.x = pxPX;
-		obj.transform.localPosition = pxpos_size;
-
-		float pyPY = posi.y;
-		Vector3 pypos_size = obj.transform.localPosition;
-		pypos_size.y = pyPY;
-		obj.transform.localPosition = pypos_size;
-		float pzPZ = posi.z;
-		Vector3 pzpos_size = obj.transform.localPosition;
-		pzpos_size.z = pzPZ;
-		obj.transform.localPosition = pzpos_size;
+		Vector3 position = obj.transform.localPosition;
+		position.x = posi.x;
+		position.y = posi.y;
+		position.z = posi.z;
+		obj.transform.localPosition = position;
 	}
 
 	public static void MoveYposiObj(GameObject obj, int y){
 		// World y grows upward, so a positive y moves the object down the screen, matching the
 		// y-down layout used elsewhere.
-		float pyPY = obj.transform.localPosition.y + (0-y);
-		Vector3 pypos_size = obj.transform.localPosition;
-		pypos_size.y = pyPY;
-		obj.transform.localPosition = pypos_size;
+		Vector3 position = obj.transform.localPosition;
+		position.y = position.y - y;
+		obj.transform.localPosition = position;
 
 	}
 
