@@ -143,7 +143,7 @@ public class number : MonoBehaviour
 	int	i;
 	int	j;
 	int[] wArry = new int[keta];
-	Vector2	four;
+	Vector2	size;
 	
 		i = 0;
 		while( i < keta )
@@ -154,7 +154,7 @@ public class number : MonoBehaviour
 			num = num / 10;	   //一桁下にして
 			i++;
 		}
-		four = RectCommon.GetCharSize( NumRect.NumberDataRect[rectnum] );
+		size = RectCommon.GetCharSize( NumRect.NumberDataRect[rectnum] );
 		j = 0;
 		i = 0;
 		while( i < keta )
@@ -170,7 +170,7 @@ public class number : MonoBehaviour
 						Destroy(obj[i] );
 						obj[i] = null;
 					}
-					posi.x += four.x;
+					posi.x += size.x;
 					i++;
 					continue;
 				}
@@ -182,7 +182,7 @@ public class number : MonoBehaviour
 			}
 			CharCommon.SetTextuer( obj[i] ,NumRect.NumberDataRect[rectnum + wArry[keta-(i+1)]],NumRect.NumberDataRect[0]);
 			CharCommon.SetPosition( obj[i],posi,NumRect.NumberDataRect[rectnum]);
-			posi.x += four.x;
+			posi.x += size.x;
 			i++;
 		}
 	}
@@ -192,7 +192,7 @@ public class number : MonoBehaviour
 	public static void	DispNumberZero( Vector3 posi, int num, int keta, GameObject[] obj , int rectnum )
 	{
 	int	i;
-	Vector2	four;
+	Vector2	size;
 	int[] wArry = new int[keta];
 	
 		i = 0;
@@ -202,13 +202,13 @@ public class number : MonoBehaviour
 			num = num / 10;	   //一桁下にして
 			i++;
 		}
-		four = RectCommon.GetCharSize( NumRect.NumberDataRect[rectnum] );
+		size = RectCommon.GetCharSize( NumRect.NumberDataRect[rectnum] );
 		i = 0;
 		while( i < keta )
 		{
 			CharCommon.SetTextuer( obj[i] ,NumRect.NumberDataRect[rectnum + wArry[keta-(i+1)]],NumRect.NumberDataRect[0]);
 			CharCommon.SetPosition( obj[i],posi,NumRect.NumberDataRect[rectnum]);
-			posi.x += four.x;
+			posi.x += size.x;
 			i++;
 		}
 	}
