@@ -295,11 +295,11 @@ public class Bomber : MonoBehaviour
         }
 
         //数字データ配置
-        MakeNumserData();
+        MakeNumberData();
     }
 
     //数字データ置く
-    public static void MakeNumserData()
+    public static void MakeNumberData()
     {
         // For each non-bomb cell, counts bomb neighbours, skipping any neighbour that would fall
         // outside the grid; bomb cells keep 255.

@@ -111,7 +111,7 @@ public  class DispMainSc : MonoBehaviour {
 			// z=51 puts the background behind the front layer (8), gray (8.5), frame (7.5) and
 			// blocks (6). A smaller z draws nearer the camera.
 			BgObj = Instantiate ( FrontPrefab[stage+1]);
-			CharCommon.SetTextuer( BgObj, mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0] );
+			CharCommon.SetTexture( BgObj, mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0] );
 			CharCommon.SetPosition( BgObj, pos, mainsc_rect.Char01Rect[1] );
 		}else{
 			DispVideo((ushort)(stage/5));
@@ -121,21 +121,21 @@ public  class DispMainSc : MonoBehaviour {
 		pos.y = 0f;
 		pos.z = 8f;
 		FrontObj = Instantiate ( FrontPrefab[stage]);
-		CharCommon.SetTextuer( FrontObj, mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0] );
+		CharCommon.SetTexture( FrontObj, mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0] );
 		CharCommon.SetPosition( FrontObj, pos, mainsc_rect.Char01Rect[1] );
 
 		pos.x = 0f;
 		pos.y = 0f;
 		pos.z = 8.5f;
 		GrayObj = Instantiate ( GrayPrefab );
-		CharCommon.SetTextuer( GrayObj, fGrayRect, fGrayRect );
+		CharCommon.SetTexture( GrayObj, fGrayRect, fGrayRect );
 		CharCommon.SetPosition( GrayObj, pos, fGrayRect );
 
 		pos.x = 0f;
 		pos.y = 0f;
 		pos.z = 7.5f;
 		FrameObj = Instantiate ( Parts01Prefab );
-		CharCommon.SetTextuer( FrameObj, mainsc_rect.Parts01Rect[1], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( FrameObj, mainsc_rect.Parts01Rect[1], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( FrameObj, pos, mainsc_rect.Parts01Rect[1] );
 
 		DispFlagCnt( Bomber.usBomberCnt );	// 色を残す
@@ -157,7 +157,7 @@ public  class DispMainSc : MonoBehaviour {
 			pos.x = 0f;
 			for( x = 0 ; x < Bomber.iRetsu ; x ++ ){
 				BlockObj[gyo,x] = Instantiate ( Parts01Prefab );
-				CharCommon.SetTextuer( BlockObj[gyo,x], mainsc_rect.Parts01Rect[2+y], mainsc_rect.Parts01Rect[0] );
+				CharCommon.SetTexture( BlockObj[gyo,x], mainsc_rect.Parts01Rect[2+y], mainsc_rect.Parts01Rect[0] );
 				CharCommon.SetPosition( BlockObj[gyo,x], pos, mainsc_rect.Parts01Rect[2+y] );
 				pos.x += Bomber.iMasuSize;
 			}
@@ -187,14 +187,14 @@ public  class DispMainSc : MonoBehaviour {
 		if( null == StageObj[0] ){
 			StageObj[0] = Instantiate ( Parts01Prefab );
 		}
-		CharCommon.SetTextuer( StageObj[0], mainsc_rect.Parts01Rect[ust+45], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( StageObj[0], mainsc_rect.Parts01Rect[ust+45], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( StageObj[0], pos, mainsc_rect.Parts01Rect[ust+45] );
 
 		pos.x += mainsc_rect.Parts01Rect[45][2];
 		if( null == StageObj[1] ){
 			StageObj[1] = Instantiate ( Parts01Prefab );
 		}
-		CharCommon.SetTextuer( StageObj[1], mainsc_rect.Parts01Rect[55], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( StageObj[1], mainsc_rect.Parts01Rect[55], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( StageObj[1], pos, mainsc_rect.Parts01Rect[55] );
 
 		ust = (ushort)((st%5)+1);
@@ -202,7 +202,7 @@ public  class DispMainSc : MonoBehaviour {
 		if( null == StageObj[2] ){
 			StageObj[2] = Instantiate ( Parts01Prefab );
 		}
-		CharCommon.SetTextuer( StageObj[2], mainsc_rect.Parts01Rect[ust+45], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( StageObj[2], mainsc_rect.Parts01Rect[ust+45], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( StageObj[2], pos, mainsc_rect.Parts01Rect[ust+45] );
 	}
 
@@ -223,7 +223,7 @@ public  class DispMainSc : MonoBehaviour {
 		}
 		// life selects the digit rect at 45+life, so it must stay within the digit range of the
 		// table.
-		CharCommon.SetTextuer( LifeObj, mainsc_rect.Parts01Rect[life+45], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( LifeObj, mainsc_rect.Parts01Rect[life+45], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( LifeObj, pos, mainsc_rect.Parts01Rect[life+45] );
 
 	}
@@ -265,7 +265,7 @@ public  class DispMainSc : MonoBehaviour {
 
 		// Prefab生成
 		VideoObj = Instantiate(VideoPrefab);
-		CharCommon.SetTextuer( VideoObj, mainsc_rect.VideoRect[1], mainsc_rect.VideoRect[0] );
+		CharCommon.SetTexture( VideoObj, mainsc_rect.VideoRect[1], mainsc_rect.VideoRect[0] );
 		CharCommon.SetPosition( VideoObj, pos, mainsc_rect.VideoRect[1] );
 		UnityEngine.Video.VideoPlayer gt_videoPlayer = VideoObj.GetComponent<UnityEngine.Video.VideoPlayer>();
 		// stage here is already the clip index passed by DispBG, not the stage number.
@@ -384,17 +384,17 @@ public  class DispMainSc : MonoBehaviour {
 				// Case 1 or 2 on a cleared cell would have no object to texture.
 				SetMask(gyo,ret);
 			}else if( Bomber.bBomberData[gyo,ret] == 255 ){
-				CharCommon.SetTextuer( BlockObj[gyo,ret], mainsc_rect.Parts01Rect[12+y], mainsc_rect.Parts01Rect[0] );
+				CharCommon.SetTexture( BlockObj[gyo,ret], mainsc_rect.Parts01Rect[12+y], mainsc_rect.Parts01Rect[0] );
 			}else {
-				CharCommon.SetTextuer(BlockObj[gyo, ret], mainsc_rect.Parts01Rect[Bomber.bBomberData[gyo, ret] + 3 + y], mainsc_rect.Parts01Rect[0]);
+				CharCommon.SetTexture(BlockObj[gyo, ret], mainsc_rect.Parts01Rect[Bomber.bBomberData[gyo, ret] + 3 + y], mainsc_rect.Parts01Rect[0]);
 				SetMask(gyo, ret);
 			}
 			break;
 		case 1:
-			CharCommon.SetTextuer( BlockObj[gyo,ret], mainsc_rect.Parts01Rect[13+y], mainsc_rect.Parts01Rect[0] );
+			CharCommon.SetTexture( BlockObj[gyo,ret], mainsc_rect.Parts01Rect[13+y], mainsc_rect.Parts01Rect[0] );
 			break;
 		case 2:
-			CharCommon.SetTextuer( BlockObj[gyo,ret], mainsc_rect.Parts01Rect[2+y], mainsc_rect.Parts01Rect[0] );
+			CharCommon.SetTexture( BlockObj[gyo,ret], mainsc_rect.Parts01Rect[2+y], mainsc_rect.Parts01Rect[0] );
 			break;
 		}
 	}
@@ -423,7 +423,7 @@ public  class DispMainSc : MonoBehaviour {
 		// A new mask is instantiated on every call, so calling twice for one cell replaces the
 		// array entry with a second object.
 		MaskObj[gyo,ret] = Instantiate ( MaskPrefab );
-		CharCommon.SetTextuer( MaskObj[gyo,ret], mainsc_rect.MaskRect[1+y], mainsc_rect.MaskRect[0] );
+		CharCommon.SetTexture( MaskObj[gyo,ret], mainsc_rect.MaskRect[1+y], mainsc_rect.MaskRect[0] );
 		CharCommon.SetPosition( MaskObj[gyo,ret], pos, mainsc_rect.MaskRect[1+y] );
 	}
 //ブロック削除
@@ -462,7 +462,7 @@ public  class DispMainSc : MonoBehaviour {
 		pos.z = 5f;
 
 		CommentObj = Instantiate ( Parts01Prefab );
-		CharCommon.SetTextuer( CommentObj, mainsc_rect.Parts01Rect[num], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( CommentObj, mainsc_rect.Parts01Rect[num], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( CommentObj, pos, mainsc_rect.Parts01Rect[num] );
 	}
 	public static void DispGameOver()
@@ -505,14 +505,14 @@ public  class DispMainSc : MonoBehaviour {
 		// These positions and the 260x70 rects must stay equal to GameOverBtnRect so touches land
 		// on the drawn buttons.
 		ContinueObj = Instantiate ( Parts01Prefab );
-		CharCommon.SetTextuer( ContinueObj, mainsc_rect.Parts01Rect[29], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( ContinueObj, mainsc_rect.Parts01Rect[29], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( ContinueObj, pos, mainsc_rect.Parts01Rect[29] );
 
 		pos.x = 600;
 		pos.y = 450;
 
 		GoTitleObj = Instantiate ( Parts01Prefab );
-		CharCommon.SetTextuer( GoTitleObj, mainsc_rect.Parts01Rect[30], mainsc_rect.Parts01Rect[0] );
+		CharCommon.SetTexture( GoTitleObj, mainsc_rect.Parts01Rect[30], mainsc_rect.Parts01Rect[0] );
 		CharCommon.SetPosition( GoTitleObj, pos, mainsc_rect.Parts01Rect[30] );
 	}
 //カウントエフエクト
@@ -563,14 +563,14 @@ public  class DispSelectSc : MonoBehaviour {
 		pos.y = 0f;
 		pos.z = 10f;
 		MenuObj = Instantiate ( MenuPrefab);
-		CharCommon.SetTextuer( MenuObj, mainsc_rect.Menu01Rect[1], mainsc_rect.Menu01Rect[0] );
+		CharCommon.SetTexture( MenuObj, mainsc_rect.Menu01Rect[1], mainsc_rect.Menu01Rect[0] );
 		CharCommon.SetPosition( MenuObj, pos, mainsc_rect.Menu01Rect[1] );
 
 		pos.x = 245f;
 		pos.y = 20f;
 		pos.z = 9f;
 		TopObj = Instantiate ( MenuPrefab);
-		CharCommon.SetTextuer( TopObj, mainsc_rect.Menu01Rect[2], mainsc_rect.Menu01Rect[0] );
+		CharCommon.SetTexture( TopObj, mainsc_rect.Menu01Rect[2], mainsc_rect.Menu01Rect[0] );
 		CharCommon.SetPosition( TopObj, pos, mainsc_rect.Menu01Rect[2] );
 		// SelectObj
 		for( i = 0 ; i < 4 ; i ++ ){
@@ -578,7 +578,7 @@ public  class DispSelectSc : MonoBehaviour {
 			// StagePrefab must hold at least 4 entries. Start must have run first so SelectObj is
 			// allocated.
 			SelectObj[i] = Instantiate ( StagePrefab[i]);
-			CharCommon.SetTextuer( SelectObj[i], mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0] );
+			CharCommon.SetTexture( SelectObj[i], mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0] );
 
 		}
 		pos.x = 120f;
@@ -924,7 +924,7 @@ public class CharCommon : MonoBehaviour {
 
 	//テクスチャの画像サイズ
 	//基本的にTransparentを想定（音符など透明なところを入れると編集が必要なので、ここでは手を加えない）
-	public static void SetTextuer(GameObject obj, float [] rectdata, float [] baserect){
+	public static void SetTexture(GameObject obj, float [] rectdata, float [] baserect){
 
 		Vector2 g_len = RectCommon.GetRectSize(rectdata, baserect);
 		Vector2 g_offset = RectCommon.GetRectOffset(rectdata, baserect);
@@ -957,7 +957,7 @@ public class CharCommon : MonoBehaviour {
 	//	Shaderに関しては各処理で実施してもらう(このコードは中抜けしながら、処理に向かう際に触るので)
 	//	ReSource/Charにあることが原則なので、いつかはReSOurceにあるの取り出すメソッドを作る必要あり。
 	//	今はChar専用のシェーダーにしておく
-	public static void ChangeTexureFile(GameObject obj, string filename){
+	public static void ChangeTextureFile(GameObject obj, string filename){
 		obj.GetComponent<Renderer>().material.mainTexture  = (Texture)Resources.Load( filename, typeof(Texture2D));
 		obj.GetComponent<Renderer>().material.shader  = Shader.Find( "Unlit/Transparent");
 		// Unloads assets no longer referenced, including a texture replaced by the Load above.

@@ -78,7 +78,7 @@ public class DispGallerySc : MonoBehaviour {
 			// Callers must delete the previous set first, because each call overwrites the
 			// StageObj slots.
 			StageObj[i] = Instantiate(MiniGallPrefab);
-			CharCommon.SetTextuer(StageObj[i],Gallerysc_rect.MiniGalleryRect[i+1],Gallerysc_rect.MiniGalleryRect[0]);
+			CharCommon.SetTexture(StageObj[i],Gallerysc_rect.MiniGalleryRect[i+1],Gallerysc_rect.MiniGalleryRect[0]);
 			CharCommon.SetPosition (StageObj[i], pos, Gallerysc_rect.MiniGalleryRect[i+1]);
 			// Locked thumbnails are tinted near-black, not hidden, so their touch boxes still line
 			// up with something on screen.
@@ -104,14 +104,14 @@ public class DispGallerySc : MonoBehaviour {
 
 		// BG
 		GalleryBgObj = Instantiate(BgPrefab);
-		CharCommon.SetTextuer (GalleryBgObj, mainsc_rect.Menu01Rect[1], mainsc_rect.Menu01Rect[0]);
+		CharCommon.SetTexture (GalleryBgObj, mainsc_rect.Menu01Rect[1], mainsc_rect.Menu01Rect[0]);
 		CharCommon.SetPosition (GalleryBgObj, pos, mainsc_rect.Menu01Rect[1]);
 		// Gallery文字
 		pos.x = 330;
 		pos.y = 20;
 		pos.z = 9;
 		TopObj = Instantiate(BgPrefab);
-		CharCommon.SetTextuer (TopObj, mainsc_rect.Menu01Rect[3], mainsc_rect.Menu01Rect[0]);
+		CharCommon.SetTexture (TopObj, mainsc_rect.Menu01Rect[3], mainsc_rect.Menu01Rect[0]);
 		CharCommon.SetPosition (TopObj, pos, mainsc_rect.Menu01Rect[3]);
 
 		// Back
@@ -119,7 +119,7 @@ public class DispGallerySc : MonoBehaviour {
 		pos.y = 20;
 		pos.z = 9;
 		BackObj = Instantiate(BgPrefab);
-		CharCommon.SetTextuer (BackObj, mainsc_rect.Menu01Rect[4], mainsc_rect.Menu01Rect[0]);
+		CharCommon.SetTexture (BackObj, mainsc_rect.Menu01Rect[4], mainsc_rect.Menu01Rect[0]);
 		CharCommon.SetPosition (BackObj, pos, mainsc_rect.Menu01Rect[4]);
 
 		DispGalleryMini();
@@ -135,7 +135,7 @@ public class DispGallerySc : MonoBehaviour {
 		// The num value is used both as the StagePrefab index and as the selection number, so
 		// StagePrefab must hold at least num+1 entries.
 		SelectPicObj = Instantiate(StagePrefab[num]);
-		CharCommon.SetTextuer (SelectPicObj, mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0]);
+		CharCommon.SetTexture (SelectPicObj, mainsc_rect.Char01Rect[1], mainsc_rect.Char01Rect[0]);
 		CharCommon.SetPosition (SelectPicObj, pos, mainsc_rect.Char01Rect[1]);
 	}
 	//----------------------------------------------
@@ -157,7 +157,7 @@ public class DispGallerySc : MonoBehaviour {
 			pos.z = 7;
 			VideoObj = Instantiate(VideoPrefab);
 		}
-		CharCommon.SetTextuer (VideoObj, Gallerysc_rect.VideoRect[1], Gallerysc_rect.VideoRect[0]);
+		CharCommon.SetTexture (VideoObj, Gallerysc_rect.VideoRect[1], Gallerysc_rect.VideoRect[0]);
 		CharCommon.SetPosition (VideoObj, pos, Gallerysc_rect.VideoRect[1]);
 		VideoPlayer	vp = VideoObj.GetComponent<VideoPlayer>();
 		vp.clip = videoClip[num];
@@ -189,7 +189,7 @@ public class DispGallerySc : MonoBehaviour {
 		// The data-clear message sits at z 5, in front of the thumbnails at z 9, while the
 		// confirmation is waiting.
 		ClrObj = Instantiate(MiniGallPrefab);
-		CharCommon.SetTextuer (ClrObj, Gallerysc_rect.MiniGalleryRect[21], Gallerysc_rect.MiniGalleryRect[0]);
+		CharCommon.SetTexture (ClrObj, Gallerysc_rect.MiniGalleryRect[21], Gallerysc_rect.MiniGalleryRect[0]);
 		CharCommon.SetPosition (ClrObj, pos, Gallerysc_rect.MiniGalleryRect[21]);
 	}
 	//----------------------------------------------

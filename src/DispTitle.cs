@@ -26,7 +26,7 @@ static	public GameObject TitleBgObj;
 		posi.y = 0;
 		posi.z = 10f;
 		TitleBgObj = GameObject.Instantiate(TitlePrefab);
-		CharCommon.SetTextuer( TitleBgObj,title_rect.TitleScRect[1], title_rect.TitleScRect[0]);
+		CharCommon.SetTexture( TitleBgObj,title_rect.TitleScRect[1], title_rect.TitleScRect[0]);
 		CharCommon.SetPosition( TitleBgObj, posi, title_rect.TitleScRect[1]);
 	}
 	////////////////////////////////////////////////////////

@@ -44,7 +44,7 @@ public	GameObject[]	Voice_Prefab;
 /// </summary>
 static	public GameObject[]	sSEPrefab;
 static	public GameObject[]	sBGMPrefab;
-static	public GameObject[]	sVOICErefab;
+static	public GameObject[]	sVOICEPrefab;
 static	public GameObject	NowBgmPrefab;
 static	public int	iFadeInFlag;
 static	public int	iFadeOutFlag;
@@ -59,7 +59,7 @@ static	public float	fTimer;
 
 	sBGMPrefab = BGM_Prefab;
 	sSEPrefab = SE_Prefab;
-	sVOICErefab = Voice_Prefab;
+	sVOICEPrefab = Voice_Prefab;
 	}
 
 	public virtual void Update()
@@ -223,7 +223,7 @@ static	public float	fTimer;
 			GameObject.Destroy( NowBgmPrefab );
 			NowBgmPrefab = null;
 		}
-		NowBgmPrefab = GameObject.Instantiate(sVOICErefab[code] );
+		NowBgmPrefab = GameObject.Instantiate(sVOICEPrefab[code] );
 	}
 	////////////////////////////////////////////////////////
 	//Voiceを停止する

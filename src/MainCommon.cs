@@ -180,7 +180,7 @@ public class number : MonoBehaviour
 					j = 1;
 				}
 			}
-			CharCommon.SetTextuer( obj[i] ,NumRect.NumberDataRect[rectnum + wArry[keta-(i+1)]],NumRect.NumberDataRect[0]);
+			CharCommon.SetTexture( obj[i] ,NumRect.NumberDataRect[rectnum + wArry[keta-(i+1)]],NumRect.NumberDataRect[0]);
 			CharCommon.SetPosition( obj[i],posi,NumRect.NumberDataRect[rectnum]);
 			posi.x += size.x;
 			i++;
@@ -206,7 +206,7 @@ public class number : MonoBehaviour
 		i = 0;
 		while( i < keta )
 		{
-			CharCommon.SetTextuer( obj[i] ,NumRect.NumberDataRect[rectnum + wArry[keta-(i+1)]],NumRect.NumberDataRect[0]);
+			CharCommon.SetTexture( obj[i] ,NumRect.NumberDataRect[rectnum + wArry[keta-(i+1)]],NumRect.NumberDataRect[0]);
 			CharCommon.SetPosition( obj[i],posi,NumRect.NumberDataRect[rectnum]);
 			posi.x += size.x;
 			i++;
@@ -297,7 +297,7 @@ static	public GameObject	MaskObj;
 			posi.x = -140f; 
 			posi.y = -100f;
 			posi.z = 0.1f;
-			CharCommon.SetTextuer( FadeInOutObj,fFadeRect, fFadeRect );
+			CharCommon.SetTexture( FadeInOutObj,fFadeRect, fFadeRect );
 			CharCommon.SetPosition( FadeInOutObj, posi, fFadeRect);
 		}
 	}
@@ -407,7 +407,7 @@ static	public GameObject	MaskObj;
 		posi.x = -140f; 
 		posi.y = -100f;
 		posi.z = zposi;
-		CharCommon.SetTextuer( MaskObj,fFadeRect, fFadeRect );
+		CharCommon.SetTexture( MaskObj,fFadeRect, fFadeRect );
 		CharCommon.SetPosition( MaskObj, posi, fFadeRect);
 	}
 	////////////////////////////////////////////////////////

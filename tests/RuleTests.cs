@@ -32,7 +32,7 @@ public class RuleTests
 		{
 			Bomber.bBomberData[c.gyo, c.retsu] = (byte)(c.retsu == 5 ? 255 : 0);
 		}
-		Bomber.MakeNumserData();
+		Bomber.MakeNumberData();
 		Game.TapCell((3, 1), "Fire2");
 		Game.TapCell((0, 0));
 		foreach( var c in Game.Cells )
